@@ -1,0 +1,13 @@
+namespace eldeVel;
+
+/// <summary>
+/// SSLExplicit and RequireTLS share value 2, so converting 2 back to a name may print either.
+/// </summary>
+public enum Protocol
+{
+    ftpProtocolNormal = 0,
+    ftpProtocolSSLImplicit = 1,
+    ftpProtocolRequireTLS = 2,
+    ftpProtocolPreferTLS = 4,
+    ftpProtocolSSLExplicit = 2
+}
