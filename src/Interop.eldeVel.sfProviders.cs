@@ -1,4 +1,6 @@
 namespace eldeVel {
+    using System.Runtime.InteropServices.ComTypes;
+
     /// <summary>
     /// Coclass for the AES-128 CTR read filter, creatable through COM. ClassInterface None means
     /// callers reach it only through the interfaces listed.
