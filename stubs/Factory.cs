@@ -22,6 +22,10 @@ namespace eldeVel.Stubs
             { typeof(NCryptKeyClass).GUID, () => new NCryptKeyStandIn() },
             { typeof(OpenSSLKeyClass).GUID, () => new OpenSSLKeyStandIn() },
             { typeof(SSHKeyBlobHelperClass).GUID, () => new SSHKeyBlobHelperStandIn() },
+            { typeof(AES128CTRReadStreamClass).GUID, () => new AES128CTRReadStreamStandIn() },
+            { typeof(AES128CTRWriteStreamClass).GUID, () => new AES128CTRWriteStreamStandIn() },
+            { typeof(SecurityConnectionInfoClass).GUID, () => new SecurityConnectionInfoStandIn() },
+            { typeof(UPnPNATManagerClass).GUID, () => new UPnPNATManagerStandIn() },
         };
 
         /// <summary>
