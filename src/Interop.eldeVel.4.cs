@@ -161,7 +161,7 @@ namespace eldeVel
 
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: ComAliasName("eldeVel.ULONG_PTR")]
-        uint GetHandle();
+        nuint GetHandle();
     }
 
     [ComImport()]

@@ -58,9 +58,9 @@ public class NCryptKeyClass : INCryptKey, NCryptKey, INCryptKeyCustom
     public virtual extern void Initialize([global::System.Runtime.InteropServices.In] nint certContext);
 
     /// <summary>
-    /// Declared ULONG_PTR but marshaled as uint, so on 64-bit only the low 32 bits come back.
+    /// Declared ULONG_PTR, so it is pointer-sized: a 64-bit process gets all 64 bits.
     /// </summary>
     [global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.InternalCall)]
     [return: global::System.Runtime.InteropServices.ComAliasName("eldeVel.ULONG_PTR")]
-    public virtual extern uint GetHandle();
+    public virtual extern nuint GetHandle();
 }

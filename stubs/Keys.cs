@@ -113,7 +113,7 @@ namespace eldeVel.Stubs
     public class NCryptKeyStandIn : KeyStandIn, INCryptKey, NCryptKey, INCryptKeyCustom
     {
         static int lastHandle;
-        readonly uint handle = (uint)Interlocked.Increment(ref lastHandle);
+        readonly nuint handle = (nuint)Interlocked.Increment(ref lastHandle);
         string provider;
         bool created;
 
@@ -138,7 +138,7 @@ namespace eldeVel.Stubs
         public void Initialize(nint certContext) =>
             throw HResult.Fail(HResult.E_NOTIMPL, "there is no certificate store here");
 
-        public uint GetHandle() => handle;
+        public nuint GetHandle() => handle;
     }
 
     [ComVisible(true)]

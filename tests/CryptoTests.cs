@@ -106,8 +106,8 @@ public class CryptoTests
         key.CreatePersistedKey("RSA");
         key.Generate(1024);
         SignsForAnotherToVerify(key, new BCryptKeyClass());
-        uint handle = key.GetHandle();
-        Assert.NotEqual(0u, handle);
+        nuint handle = key.GetHandle();
+        Assert.NotEqual((nuint)0, handle);
         Assert.NotEqual(handle, new NCryptKeyClass().GetHandle());
     }
 
