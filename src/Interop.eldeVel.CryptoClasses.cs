@@ -7,7 +7,7 @@ namespace eldeVel {
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("026F6EBB-0A23-4585-B2E5-E167B0C34D17")]
-    [System.Runtime.InteropServices.TypeLibType((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class AES128CTRReadStreamClass : IAES128CTRReadStream, AES128CTRReadStream, IStreamFilter, IStreamFilterInfo {
         /// <summary>
@@ -33,7 +33,7 @@ namespace eldeVel {
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("8640D9C2-8B88-41D6-BA21-414A1561EA59")]
-    [System.Runtime.InteropServices.TypeLibType((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class BCryptKeyClass : IBCryptKey, BCryptKey {
         /// <summary>
@@ -80,7 +80,7 @@ namespace eldeVel {
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("2D7B4FA9-1507-4EE1-9CFD-12159C91EB9C")]
-    [System.Runtime.InteropServices.TypeLibType((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class CryptoHashClass : ICryptoHash, CryptoHash {
         /// <summary>
@@ -158,7 +158,7 @@ namespace eldeVel {
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("AAC5FE7F-3615-4D42-B913-C22EACEF1363")]
-    [System.Runtime.InteropServices.TypeLibType((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class AES128CTRWriteStreamClass : IAES128CTRWriteStream, AES128CTRWriteStream, IStreamFilter, IStreamFilterInfo {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

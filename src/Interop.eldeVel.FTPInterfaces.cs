@@ -39,7 +39,7 @@ namespace eldeVel
     /// </summary>
     [Guid("36CE9B15-1CF2-4E76-9D1B-069DDB0E7C9D")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeLibType((System.Int16)((TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     [ComImport()]
     public interface IFTPItem
     {
@@ -49,7 +49,7 @@ namespace eldeVel
         bool IsValidAttribute([In()] [ComAliasName("eldeVel.FTPItemAttribute")] FTPItemAttribute attribute);
     }
 
-    [TypeLibType((System.Int16)((TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     [Guid("9055CECB-7F8F-4B16-AA4D-4D21CC6485E9")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
     [ComImport()]
@@ -95,7 +95,7 @@ namespace eldeVel
 
     [Guid("DB80022E-14E3-4AF0-B075-46C3889E15EB")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeLibType((System.Int16)(TypeLibTypeFlags.FNonExtensible))]
+    [TypeLibType(TypeLibTypeFlags.FNonExtensible)]
     [ComImport()]
     public interface IFTPParser
     {
@@ -113,7 +113,7 @@ namespace eldeVel
         FTPItem ParseLine([In()] [MarshalAs(UnmanagedType.LPWStr)] string pszLine);
     }
 
-    [TypeLibType((System.Int16)((TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FOleAutomation)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FOleAutomation)]
     [Guid("B1798D9B-1282-4A31-BCF3-75609768B745")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
     [ComImport()]
@@ -135,7 +135,7 @@ namespace eldeVel
 
     [Guid("2F818839-9A89-4821-BBFA-DCB242646EF2")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeLibType((System.Int16)((TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     [ComImport()]
     public interface IFTPPortPool
     {
