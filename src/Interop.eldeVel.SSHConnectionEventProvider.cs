@@ -22,12 +22,10 @@ namespace eldeVel {
         /// runs lazily on the first add, and again after the last remove has released everything.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint ConnectionPoint = null;
             // The lookup succeeds only for an interface id the container exposes as a connection
             // point; otherwise FindConnectionPoint throws and no handler is added.
-            System.Guid guidIid = new System.Guid(new byte[] { 202, 169, 183, 117, 14, 67, 231, 73, 165, 211, 234, 55, 17, 67, 218, 140 });
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) (m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref guidIid, out ConnectionPoint);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint) (ConnectionPoint));
+            System.Guid guidIid = typeof(ISSHConnectionEvents).GUID;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) (m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref guidIid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -46,13 +44,10 @@ namespace eldeVel {
                         Init();
                     }
                     ISSHConnectionEvents_SinkHelper SinkHelper = new ISSHConnectionEvents_SinkHelper();
-                    int dwCookie = 0;
                     // Advise runs before the helper enters the list. If it throws, nothing is
-                    // recorded and there is no cookie left to unadvise.
-                    m_ConnectionPoint.Advise(SinkHelper, out dwCookie);
-                    // The cookie is the only handle Unadvise accepts, so it has to stay with the
-                    // helper until removal.
-                    SinkHelper.m_dwCookie = dwCookie;
+                    // recorded and there is no cookie left to unadvise. The cookie is the only
+                    // handle Unadvise accepts, so it stays with the helper until removal.
+                    m_ConnectionPoint.Advise(SinkHelper, out SinkHelper.m_dwCookie);
                     SinkHelper.m_OnDisconnectDelegate = value;
                     m_aEventSinkHelpers.Add(SinkHelper);
                 }
@@ -105,9 +100,7 @@ namespace eldeVel {
                         Init();
                     }
                     ISSHConnectionEvents_SinkHelper SinkHelper = new ISSHConnectionEvents_SinkHelper();
-                    int dwCookie = 0;
-                    m_ConnectionPoint.Advise(SinkHelper, out dwCookie);
-                    SinkHelper.m_dwCookie = dwCookie;
+                    m_ConnectionPoint.Advise(SinkHelper, out SinkHelper.m_dwCookie);
                     SinkHelper.m_OnLoginDelegate = value;
                     m_aEventSinkHelpers.Add(SinkHelper);
                 }
@@ -149,9 +142,7 @@ namespace eldeVel {
                         Init();
                     }
                     ISSHConnectionEvents_SinkHelper SinkHelper = new ISSHConnectionEvents_SinkHelper();
-                    int dwCookie = 0;
-                    m_ConnectionPoint.Advise(SinkHelper, out dwCookie);
-                    SinkHelper.m_dwCookie = dwCookie;
+                    m_ConnectionPoint.Advise(SinkHelper, out SinkHelper.m_dwCookie);
                     SinkHelper.m_OnHostKeyDelegate = value;
                     m_aEventSinkHelpers.Add(SinkHelper);
                 }
@@ -193,9 +184,7 @@ namespace eldeVel {
                         Init();
                     }
                     ISSHConnectionEvents_SinkHelper SinkHelper = new ISSHConnectionEvents_SinkHelper();
-                    int dwCookie = 0;
-                    m_ConnectionPoint.Advise(SinkHelper, out dwCookie);
-                    SinkHelper.m_dwCookie = dwCookie;
+                    m_ConnectionPoint.Advise(SinkHelper, out SinkHelper.m_dwCookie);
                     SinkHelper.m_OnLoginChallengeDelegate = value;
                     m_aEventSinkHelpers.Add(SinkHelper);
                 }
@@ -237,9 +226,7 @@ namespace eldeVel {
                         Init();
                     }
                     ISSHConnectionEvents_SinkHelper SinkHelper = new ISSHConnectionEvents_SinkHelper();
-                    int dwCookie = 0;
-                    m_ConnectionPoint.Advise(SinkHelper, out dwCookie);
-                    SinkHelper.m_dwCookie = dwCookie;
+                    m_ConnectionPoint.Advise(SinkHelper, out SinkHelper.m_dwCookie);
                     SinkHelper.m_OnUserAuthBannerDelegate = value;
                     m_aEventSinkHelpers.Add(SinkHelper);
                 }
@@ -281,9 +268,7 @@ namespace eldeVel {
                         Init();
                     }
                     ISSHConnectionEvents_SinkHelper SinkHelper = new ISSHConnectionEvents_SinkHelper();
-                    int dwCookie = 0;
-                    m_ConnectionPoint.Advise(SinkHelper, out dwCookie);
-                    SinkHelper.m_dwCookie = dwCookie;
+                    m_ConnectionPoint.Advise(SinkHelper, out SinkHelper.m_dwCookie);
                     SinkHelper.m_OnPasswordChangeRequestDelegate = value;
                     m_aEventSinkHelpers.Add(SinkHelper);
                 }
@@ -325,9 +310,7 @@ namespace eldeVel {
                         Init();
                     }
                     ISSHConnectionEvents_SinkHelper SinkHelper = new ISSHConnectionEvents_SinkHelper();
-                    int dwCookie = 0;
-                    m_ConnectionPoint.Advise(SinkHelper, out dwCookie);
-                    SinkHelper.m_dwCookie = dwCookie;
+                    m_ConnectionPoint.Advise(SinkHelper, out SinkHelper.m_dwCookie);
                     SinkHelper.m_OnAuthenticationDelegate = value;
                     m_aEventSinkHelpers.Add(SinkHelper);
                 }
@@ -370,9 +353,7 @@ namespace eldeVel {
                         Init();
                     }
                     ISSHConnectionEvents_SinkHelper SinkHelper = new ISSHConnectionEvents_SinkHelper();
-                    int dwCookie = 0;
-                    m_ConnectionPoint.Advise(SinkHelper, out dwCookie);
-                    SinkHelper.m_dwCookie = dwCookie;
+                    m_ConnectionPoint.Advise(SinkHelper, out SinkHelper.m_dwCookie);
                     SinkHelper.m_OnHostKeysDelegate = value;
                     m_aEventSinkHelpers.Add(SinkHelper);
                 }
