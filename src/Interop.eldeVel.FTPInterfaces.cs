@@ -1,5 +1,3 @@
-#pragma warning disable CA1069 // Enums values should not be duplicated
-
 namespace eldeVel
 {
     using System;
@@ -162,4 +160,3 @@ namespace eldeVel
     [ComVisible(false)]
     public delegate void IFTPConnectionEvents_OnDisconnectEventHandler();
 }
-#pragma warning restore CA1069 // Enums values should not be duplicated

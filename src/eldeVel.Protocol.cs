@@ -1,5 +1,6 @@
 namespace eldeVel;
 
+#pragma warning disable CA1069 // Enums values should not be duplicated
 /// <summary>
 /// SSLExplicit and RequireTLS share value 2, so converting 2 back to a name may print either.
 /// </summary>
@@ -11,3 +12,4 @@ public enum Protocol
     ftpProtocolPreferTLS = 4,
     ftpProtocolSSLExplicit = 2
 }
+#pragma warning restore CA1069 // Enums values should not be duplicated
