@@ -1,6 +1,5 @@
 namespace eldeVel
 {
-    using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
