@@ -5,14 +5,10 @@ using System.Security.Cryptography;
 using System.Text;
 using eldeVel;
 using Xunit;
+using static ComAssert;
 
 public class CryptoTests
 {
-    const int E_INVALIDARG = unchecked((int)0x80070057);
-    const int E_NOTIMPL = unchecked((int)0x80004001);
-    const int NTE_BAD_SIGNATURE = unchecked((int)0x80090006);
-    const int NTE_NOT_SUPPORTED = unchecked((int)0x80090029);
-
     static byte[] Sha256Of(string text)
     {
         var hash = new CryptoHashClass();

@@ -1,13 +1,10 @@
 using eldeVel;
 using Xunit;
+using static ComAssert;
 using static eldeVel.FTPItemAttribute;
 
 public class FTPTests
 {
-    const int E_NOTIMPL = unchecked((int)0x80004001);
-    const int E_INVALIDARG = unchecked((int)0x80070057);
-    const int DISP_E_BADINDEX = unchecked((int)0x8002000B);
-
     /// <summary>
     /// The attributes that the item answers as valid, asked one at a time.
     /// </summary>

@@ -1,11 +1,9 @@
 using eldeVel;
 using Xunit;
+using static ComAssert;
 
 public class SessionTests
 {
-    const int E_INVALIDARG = unchecked((int)0x80070057);
-    const int E_POINTER = unchecked((int)0x80004003);
-
     [Fact]
     public void AESFiltersHoldAStreamUnderAKey()
     {
